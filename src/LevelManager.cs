@@ -50,6 +50,16 @@ cam.SetPlayerCar (players[playerIndex]);
     }
 
 
+	/// <summary>
+	/// The level just played is done, so the next one becomes CurrentLevel; after the last level
+	/// it stays on the last.
+	/// </summary>
+	public void LevelCompleted(int stars)
+	{
+		if (argu + 1 < levels.Length)
+			PlayerPrefs.SetInt("CurrentLevel", argu + 2);
+	}
+
 	public void config(string s)
 	{
 		currentPlayer.GetComponent<RCC_CameraConfig> ().Active(s);

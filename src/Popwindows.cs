@@ -147,6 +147,7 @@ public class Popwindows : MonoBehaviour {
     {
 		if( !level_up && !failLevel)
         {
+            level_up = true;
             pausebtn.interactable = false;
             // Adds 500 to the saved PlayerScore before the delayed panel shows it.
             ScoreCounter();
@@ -165,7 +166,7 @@ public class Popwindows : MonoBehaviour {
 
     public void menu()
     {
-        Application.LoadLevel("MainMenu");
+        Application.LoadLevel("MainScene");
         AdsObj.bannerView.Hide();
     }
 
@@ -202,7 +203,7 @@ public class Popwindows : MonoBehaviour {
         Time.timeScale = 1;
         pausebtn.interactable = true;
 
-        Application.LoadLevel("MainMenu");
+        Application.LoadLevel("MainScene");
     }
 
     public void restart()
@@ -227,14 +228,14 @@ public class Popwindows : MonoBehaviour {
         // Lifts the freeze applied when the pause panel appeared.
         rb.constraints = RigidbodyConstraints.None;
 
-        map.SetActive(false);
+        map.SetActive(true);
         pause.SetActive(false);
         pausebtn.interactable = true;
     }
 
 	void MarkLevelCompleted() {
 
-		LevelManger.ins.LevelCompleted (3);
+		LevelManager.ins.LevelCompleted (3);
 		Application.LoadLevel ("LevelSelect");
 
 		completed = true;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Something that can be killed.
+/// </summary>
+public interface IKillable {
+	void kill();
+}
