@@ -473,6 +473,9 @@ public class GameTests
         Assert.Equal(new[] { "1", "2", "3" }, paged.Buttons.Select(b => b.Text.text));
         AssertPage(paged, 1);
         Scroll(1);
+        Engine.Scroll(1);
+        Engine.Step();
+        AssertPage(paged, 2);
         Scroll(1);
         Scroll(1);
         AssertPage(paged, 3);
