@@ -17,6 +17,11 @@ public class Bike : MonoBehaviour , IDamagable<float>
 
 
 
+    void OnDestroy()
+    {
+        EventManager.OnClicked -= TakeBike;
+    }
+
     void TakeBike()
     {
         print("TakeBike");

@@ -12,6 +12,11 @@ public class Pizza : MonoBehaviour , IKillable
     }
 
 
+    void OnDestroy()
+    {
+        EventManager.OnClicked -= TakePizza;
+    }
+
     void TakePizza()
     {
         print("TakePizza");

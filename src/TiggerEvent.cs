@@ -33,7 +33,8 @@ public class TiggerEvent : MonoBehaviour {
 
     void OnTriggerStay(Collider col)
     {
-        if(col.gameObject.tag == "Player")
+        // Trigger messages reach a disabled script too, so the check on enabled keeps the zone off once it has fired.
+        if(enabled && col.gameObject.tag == "Player")
         { 
 
             bar.gameObject.SetActive(true);

@@ -284,6 +284,8 @@ public class GameTests
         Load("Scene 2");
         var zone = Find<TiggerEvent>();
         var windows = Popwindows.instance;
+        var entered = 0;
+        zone.Enter.AddListener(() => entered++);
         LevelManager.ins.currentPlayer.transform.position = new Vector3(0, 0, 98);
         Engine.Run(1);
         Assert.True(zone.bar.gameObject.activeSelf);
@@ -297,6 +299,7 @@ public class GameTests
         Engine.Run(2.1f);
         Assert.True(windows.success.activeSelf);
         Assert.Equal(600, PlayerPrefs.GetInt("PlayerScore"));
+        Assert.Equal(1, entered);
     }
 
     [Fact]
@@ -387,8 +390,9 @@ public class GameTests
         var started = Printed(() => Load("Scene 2"));
         Assert.Contains("Bike15", started);
         Assert.Contains("Pizza", started);
+        Load("Scene 2");
         var clicked = Printed(Find<EventManager>().Click);
-        Assert.Contains("TakeBike", clicked);
+        Assert.Single(clicked.Split('\n'), line => line.Trim() == "TakeBike");
         Assert.Contains("TakePizza", clicked);
     }
 
