@@ -29,7 +29,6 @@ public class MainMenu : MonoBehaviour {
         Settings.SetActive(false);
         Exit.SetActive(false);
         Rate.SetActive(false);
-        Rate.SetActive(false);
         // The first instance wins. A later one leaves the static reference unchanged and skips the
         // orientation and time-scale setup.
         if (instance == null)
