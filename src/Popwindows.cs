@@ -34,7 +34,7 @@ public class Popwindows : MonoBehaviour {
     public GameObject RccCanvas;
 
     public bool AdsTrig;
-    int argu;
+    int currentLevel;
 
     public Rigidbody rb;
 
@@ -57,7 +57,7 @@ public class Popwindows : MonoBehaviour {
         else {
             return;
         }
-		argu = PlayerPrefs.GetInt ("CurrentLevel", 0);
+		currentLevel = PlayerPrefs.GetInt ("CurrentLevel", 0);
 
         Time.timeScale = 1;
 		success.SetActive (false);
