@@ -44,7 +44,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job1_Loading_ShowsSplashThenOpensMainSceneAfterOneSecond()
+    public void Loading_ShowsSplashThenOpensMainSceneAfterOneSecond()
     {
         var printed = Printed(() => { Load("Loading"); Engine.Run(0.9f); });
         Assert.Contains("splash ad is up", printed);
@@ -54,7 +54,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job2_MainMenu_PopupsLeadFromRateToExit()
+    public void MainMenu_PopupsLeadFromRateToExit()
     {
         Load("MainScene");
         var menu = Find<MainMenu>();
@@ -77,7 +77,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job3_MainMenu_SettingsSaveSteeringAndSoundButtonToggles()
+    public void MainMenu_SettingsSaveSteeringAndSoundButtonToggles()
     {
         Load("MainScene");
         var menu = Find<MainMenu>();
@@ -100,7 +100,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job4_MainMenu_ShowsCoinsAndFreeCoinsVideoAdds500ThenOpensStore()
+    public void MainMenu_ShowsCoinsAndFreeCoinsVideoAdds500ThenOpensStore()
     {
         PlayerPrefs.SetInt("PlayerScore", 1200);
         Load("MainScene");
@@ -112,7 +112,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job5_MainMenu_PlayShowsInterstitialThenOpensScene()
+    public void MainMenu_PlayShowsInterstitialThenOpensScene()
     {
         Load("MainScene");
         Assert.Contains("interstitial", Printed(() => Find<MainMenu>().play("InApp")));
@@ -130,7 +130,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job6_InApp_NextShowsOneVehicleWithPriceAndButtonAndCoinsFollow()
+    public void InApp_NextShowsOneVehicleWithPriceAndButtonAndCoinsFollow()
     {
         PlayerPrefs.SetInt("PlayerScore", 300);
         Load("InApp");
@@ -145,7 +145,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job6_InApp_WrapsAtBothEnds()
+    public void InApp_WrapsAtBothEnds()
     {
         Load("InApp");
         var store = Find<InApp>();
@@ -157,7 +157,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job7_InApp_BuyingSpendsCoinsOrSaysNotEnough()
+    public void InApp_BuyingSpendsCoinsOrSaysNotEnough()
     {
         PlayerPrefs.SetInt("PlayerScore", 5000);
         Load("InApp");
@@ -181,7 +181,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job7_InApp_BoughtVehicleShowsPlayWhenShownAgain()
+    public void InApp_BoughtVehicleShowsPlayWhenShownAgain()
     {
         PlayerPrefs.SetInt("3", 1);
         Load("InApp");
@@ -191,7 +191,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job8_InApp_CoinsVideoAdds500()
+    public void InApp_CoinsVideoAdds500()
     {
         Load("InApp");
         Find<InApp>().ShowAdvideo();
@@ -201,7 +201,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job9_InApp_PlaySavesSelectedCarAndRestartAndQuitWork()
+    public void InApp_PlaySavesSelectedCarAndRestartAndQuitWork()
     {
         Load("InApp");
         var store = Find<InApp>();
@@ -222,7 +222,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job10_LevelManager_StartsSavedLevelWithSelectedCarAndMusic()
+    public void LevelManager_StartsSavedLevelWithSelectedCarAndMusic()
     {
         PlayerPrefs.SetInt("SelectedCar", 4);
         PlayerPrefs.SetInt("CurrentLevel", 2);
@@ -245,7 +245,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job11_Popwindows_TimerShowsMinutesAndSecondsThenFails()
+    public void Popwindows_TimerShowsMinutesAndSecondsThenFails()
     {
         Load("Scene 2");
         var windows = Popwindows.instance;
@@ -262,7 +262,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job11_Popwindows_FailsOnceAndAFailedLevelIsNotWon()
+    public void Popwindows_FailsOnceAndAFailedLevelIsNotWon()
     {
         Load("Scene 2");
         var windows = Popwindows.instance;
@@ -278,7 +278,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job12_TiggerEvent_FinishZoneFillsThenWinsOnce()
+    public void TiggerEvent_FinishZoneFillsThenWinsOnce()
     {
         PlayerPrefs.SetInt("PlayerScore", 100);
         Load("Scene 2");
@@ -303,7 +303,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job12_TiggerEvent_IgnoresObjectsNotTaggedPlayer()
+    public void TiggerEvent_IgnoresObjectsNotTaggedPlayer()
     {
         Load("Scene 2");
         new GameObject("Crate").AddComponent<Collider>().transform.position = new Vector3(0, 0, 100);
@@ -313,7 +313,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job13_Popwindows_PauseResumeRestartBackMenuAndRate()
+    public void Popwindows_PauseResumeRestartBackMenuAndRate()
     {
         Load("Scene 2");
         var windows = Popwindows.instance;
@@ -348,7 +348,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job14_Popwindows_NextShowsInterstitialAndOpensNextLevel()
+    public void Popwindows_NextShowsInterstitialAndOpensNextLevel()
     {
         Load("Scene 2");
         Popwindows.instance.LevelUp();
@@ -365,7 +365,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job14_Popwindows_NextAfterTheLastLevelStaysOnIt()
+    public void Popwindows_NextAfterTheLastLevelStaysOnIt()
     {
         PlayerPrefs.SetInt("CurrentLevel", 3);
         Load("Scene 2");
@@ -374,7 +374,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job15_Civilians_TurnToFaceThePlayersCar()
+    public void Civilians_TurnToFaceThePlayersCar()
     {
         Load("Scene 2");
         var civilian = Find<Civilians>().transform;
@@ -385,7 +385,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job16_EventManager_ClickReachesBikeAndPizza()
+    public void EventManager_ClickReachesBikeAndPizza()
     {
         var started = Printed(() => Load("Scene 2"));
         Assert.Contains("Bike15", started);
@@ -397,7 +397,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job17_MusicManger_OnePlayerLivesAcrossScenes()
+    public void MusicManger_OnePlayerLivesAcrossScenes()
     {
         Load("MainScene");
         var music = MusicManger.ins;
@@ -407,7 +407,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job18_ImageEffects_PassSettingsAndRebuildMaterialAfterDisable()
+    public void ImageEffects_PassSettingsAndRebuildMaterialAfterDisable()
     {
         Load("Scene 2");
         var grayscale = Find<GrayscaleEffect>();
@@ -439,7 +439,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job18_ImageEffects_SwitchOffWhereUnsupported()
+    public void ImageEffects_SwitchOffWhereUnsupported()
     {
         SystemInfo.supportsImageEffects = false;
         Load("Scene 2");
@@ -470,7 +470,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job19_PagedRect_PagesChangeByWheelScrollbarButtonsAndResize()
+    public void PagedRect_PagesChangeByWheelScrollbarButtonsAndResize()
     {
         Load("LevelSelect");
         var paged = Find<PagedRect>();
@@ -499,7 +499,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job20_PagedRectTimer_DelayedCallRunsOnceAndNotForAnInactiveTarget()
+    public void PagedRectTimer_DelayedCallRunsOnceAndNotForAnInactiveTarget()
     {
         Load("LevelSelect");
         var target = Find<PagedRect>();
